@@ -85,9 +85,10 @@ public class LanguageManager : MonoBehaviour {
 	public static bool LoadLanguage(string lang){
 
 		try{
-			// A missing file gives null, and the null access below is not an XmlException, so it
-			// escapes this catch instead of returning false.
 			TextAsset langFile = (TextAsset)Resources.Load(path + lang);
+			if(langFile == null){
+				return false;
+			}
 			
 			XmlReader reader = XmlReader.Create(new StringReader(langFile.text));
 			

@@ -95,6 +95,14 @@ public class ScriptTests : System.IDisposable {
 	[Fact]
 	public void LoadLanguageFailsAndKeepsTheChoice(){
 		StartLanguageManager();
+		var texts = LanguageManager.texts;
+		string[] hints = LanguageManager.hints.ToArray();
+		string[] help = LanguageManager.help.ToArray();
+		Assert.False(LanguageManager.LoadLanguage("xx"));
+		Assert.Equal("uk", LanguageManager.chosenLanguage);
+		Assert.Same(texts, LanguageManager.texts);
+		Assert.Equal(hints, LanguageManager.hints);
+		Assert.Equal(help, LanguageManager.help);
 
 		WriteLanguage("bad", "<level>Kaputt</level><hints>");
 		Assert.False(LanguageManager.LoadLanguage("bad"));
