@@ -15,7 +15,7 @@ public class LanguageManager : MonoBehaviour {
 	/// <summary>
 	/// English fallback names, replaced by the "characters" element when a language file loads.
 	/// </summary>
-	public static string[] characterName = new string[15]{"Compass","Boots","Binoculars","GPS","Walkie Talkie","Watch","First Aid Kit","Key","Glowstick","Map","Potion","Rope",
+	public static string[] characterName = new string[GlobalVariables.numberOfChars]{"Compass","Boots","Binoculars","GPS","Walkie Talkie","Watch","First Aid Kit","Key","Glowstick","Map","Potion","Rope",
 		"Rucksack","Bow and Arrow","Notebook"};
 
 	public static List<string> hints;
