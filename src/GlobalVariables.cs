@@ -164,28 +164,24 @@ public class GlobalVariables : MonoBehaviour {
 		// The Count check stops a second Awake from adding the same names again, which
 		// Dictionary.Add would reject with an exception.
 		if(inventoryToolsL1.Count == 0){
-			Sprite[] inventoryToolsL1P = Resources.LoadAll<Sprite>("InventoryTools1");
 			// Sprite names are the keys; two sprites with one name in a folder make Add throw and
 			// halt the rest of Awake.
-			foreach(var sprite in inventoryToolsL1P)
+			foreach(var sprite in Resources.LoadAll<Sprite>("InventoryTools1"))
 				inventoryToolsL1.Add(sprite.name,sprite);
 			
 		}
 		if(inventoryToolsL2.Count == 0){
-			Sprite[] inventoryToolsL2P = Resources.LoadAll<Sprite>("InventoryTools2");
-			foreach(var sprite in inventoryToolsL2P)
+			foreach(var sprite in Resources.LoadAll<Sprite>("InventoryTools2"))
 				inventoryToolsL2.Add(sprite.name,sprite);
 			
 		}		
 		if(inventoryToolsL3.Count == 0){
-			Sprite[] inventoryToolsL3P = Resources.LoadAll<Sprite>("InventoryTools3");
-			foreach(var sprite in inventoryToolsL3P)
+			foreach(var sprite in Resources.LoadAll<Sprite>("InventoryTools3"))
 				inventoryToolsL3.Add(sprite.name,sprite);
 			
 		}
 		if(inventoryToolsL4.Count == 0){
-			Sprite[] inventoryToolsL4P = Resources.LoadAll<Sprite>("InventoryTools4");
-			foreach(var sprite in inventoryToolsL4P)
+			foreach(var sprite in Resources.LoadAll<Sprite>("InventoryTools4"))
 				inventoryToolsL4.Add(sprite.name,sprite);
 			
 		}
