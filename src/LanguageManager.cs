@@ -114,8 +114,7 @@ public class LanguageManager : MonoBehaviour {
 						//korekcija za arapski
 						if(lang == "ar"){
 							for(int i = 0; i < names.Length; i++){
-								string fixedString = ArabicFixer.Fix(names[i],false,false);
-								names[i] = fixedString;
+								names[i] = ArabicFixer.Fix(names[i],false,false);
 							}
 						}
 						characterName = names;
